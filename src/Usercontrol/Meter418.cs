@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
-using RenreZa.BLL;
 using RenreZa.app;
 using RenreZa.Model;
 using CSharpWin;

@@ -1,0 +1,3 @@
+-- data/recordProgram.mdb: 程序段工程表头及命令行
+CREATE TABLE ProgList (id INTEGER PRIMARY KEY AUTOINCREMENT, metertype INTEGER, prodate DATETIME, remarks TEXT, used BIT DEFAULT 0);
+CREATE TABLE ProgTxt (id INTEGER PRIMARY KEY AUTOINCREMENT, Pid INTEGER, Cname TEXT, Ccmd INTEGER, Cvalue INTEGER);
