@@ -334,7 +334,7 @@ namespace RenreZa
             panelMeter.Name = "panelMeter";
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(1140, 620);
+            ClientSize = new Size(1100, 600);
             Controls.Add(panelMain);
             Controls.Add(statusStrip1);
             Controls.Add(toolStrip1);

@@ -18,9 +18,11 @@ namespace RenreZa.app
             Button buttonOk = new Button();
             buttonOk.Text = "确定";
             buttonOk.DialogResult = DialogResult.OK;
+            buttonOk.TabIndex = 0;
             Button buttonCancel = new Button();
             buttonCancel.Text = "取消";
             buttonCancel.DialogResult = DialogResult.Cancel;
+            buttonCancel.TabIndex = 1;
             buttonCancel.Visible = type == 3;
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.FlowDirection = FlowDirection.RightToLeft;
