@@ -27,7 +27,7 @@ test)
     runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
     log=$(mktemp)
     status=0
-    xvfb-run "${screen[@]}" mono "$runner" tests/RenreZa.Tests/bin/Debug/net48/RenreZa.Tests.dll \
+    xvfb-run "${screen[@]}" mono --debug "$runner" tests/RenreZa.Tests/bin/Debug/net48/RenreZa.Tests.dll \
         -parallel none -noshadow -noappdomain 2>&1 | tee "$log" || status=$?
     line=$(grep -E 'Total: [0-9]+' "$log" | tail -1)
     total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")

@@ -428,6 +428,10 @@ namespace RenreZa
                 // Selection and parent id are only updated when the load succeeded.
                 m_SelectRowidx = e.RowIndex;
                 m_EditParentID = Convert.ToInt32(m_paramHead.Rows[e.RowIndex]["id"]);
+                // 选定的工程标为最近调用
+                programData.SelectParamTable(m_EditParentID);
+                programData.bdparamList(m_paramHead, meterid);
+                cuGrid1.Rows[e.RowIndex].Selected = true;
             }
             catch (Exception ex)
             {
