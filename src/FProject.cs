@@ -385,11 +385,11 @@ namespace RenreZa
                     // with paramDot "12.34" becomes "12.3".
                     if (!paramLimits[(e.ColumnIndex - 1) / 2].paramDot)
                     {
-                        this.cuGrid2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = float.Parse(t).ToString("#");
+                        this.cuGrid2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = float.Parse(t).ToString("0");
                     }
                     else
                     {
-                        this.cuGrid2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = float.Parse(t).ToString("#.#");
+                        this.cuGrid2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = float.Parse(t).ToString("0.#");
                     }
                 }
                 this.cuGrid2.CellValueChanged += this.cuGrid2_CellValueChanged;
@@ -632,8 +632,6 @@ namespace RenreZa
             {
                 Application.DoEvents();
             }
-            // Restores the edit view, which also hides the retry button enabled above.
-            this.applay(false, 0);
         }
         #endregion
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace RenreZa.Usercontrol
@@ -10,6 +11,23 @@ namespace RenreZa.Usercontrol
         public CUGrid()
         {
             AutoGenerateColumns = false;
+        }
+
+        /// <summary>
+        /// Mono 的 DataGridView 右键时不引发 CellContextMenuStripNeeded,在这里引发并显示菜单
+        /// </summary>
+        protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnCellMouseClick(e);
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0 && Type.GetType("Mono.Runtime") != null)
+            {
+                DataGridViewCellContextMenuStripNeededEventArgs args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
+                OnCellContextMenuStripNeeded(args);
+                if (args.ContextMenuStrip != null)
+                {
+                    args.ContextMenuStrip.Show(this, PointToClient(Cursor.Position));
+                }
+            }
         }
     }
 }

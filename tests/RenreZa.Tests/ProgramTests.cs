@@ -157,6 +157,8 @@ namespace RenreZa.Tests
                     Assert.Equal("0", grid.Rows[0].Cells[3].Value.ToString());
                     setStep(project, 1, 3, "-240");
                     Assert.Equal("-240", grid.Rows[1].Cells[3].Value.ToString());
+                    setStep(project, 1, 1, "0");
+                    Assert.Equal("0", grid.Rows[1].Cells[1].Value.ToString());
                     main.Close();
                 });
             }
