@@ -71,7 +71,7 @@ namespace RenreZa.Tests
         [Fact]
         public void SilentMeterIsLoggedOnceAndEndThreadFreesThePort()
         {
-            TestKit.Workdir();
+            TestKit.Workdir("ReadTimeOut=300");
             using (MeterStandIn meter = new MeterStandIn(9600, 1))
             using (new Answers())
             {
@@ -91,7 +91,8 @@ namespace RenreZa.Tests
                     main.Close();
                 });
             }
-            Assert.Equal(1, new Cdata().recoders("Cache")[0]);
+            DataTable log = new Cdata().LogSearch("2000-01-01", "2100-01-01");
+            Assert.Equal(new[] { "仪表地址:3 仪表无应答" }, log.Rows.Cast<DataRow>().Select(r => r["Message"].ToString()));
         }
     }
 }

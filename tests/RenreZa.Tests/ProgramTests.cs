@@ -17,7 +17,9 @@ namespace RenreZa.Tests
         static FProject open(Form1 main)
         {
             ((ToolStrip)main.Controls.Find("toolStrip1", false)[0]).Items["toolProject"].PerformClick();
-            return Application.OpenForms.OfType<FProject>().Single();
+            FProject project = Application.OpenForms.OfType<FProject>().Single();
+            TestKit.Pump(() => TestKit.Find<Button>(project, "button_NewProgram").CanSelect);
+            return project;
         }
 
         static void setStep(FProject project, int row, int column, string value)

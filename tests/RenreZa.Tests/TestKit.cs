@@ -71,6 +71,11 @@ namespace RenreZa.Tests
             {
                 try { action(); }
                 catch (Exception ex) { error = ex; }
+                // 失败时留下的窗体不影响后面的测试
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
+                {
+                    form.Close();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
