@@ -22,6 +22,13 @@ namespace RenreZa.Tests
             return project;
         }
 
+        static FProject open()
+        {
+            Form1 main = new Form1("admin");
+            main.Show();
+            return open(main);
+        }
+
         static void setStep(FProject project, int row, int column, string value)
         {
             TestKit.Get<DataGridView>(project, "cuGrid2").Rows[row].Cells[column].Value = value;
@@ -121,15 +128,12 @@ namespace RenreZa.Tests
             {
                 TestKit.Ui(() =>
                 {
-                    Form1 main = new Form1("admin");
-                    main.Show();
-                    FProject project = open(main);
+                    FProject project = open();
                     saveAndPick(project, "0", "1", "150", "0", "3", "20", "29", "1", "-50");
                     TestKit.Get<ToolStripMenuItem>(project, "applayToMeterMenuItem").DropDownItems["1"].PerformClick();
                     TestKit.Pump(() => answers.Has("程序段写入仪表完成,按确定返回!"));
                     DataTable results = TestKit.Get<DataTable>(project, "flashinDatatable");
                     Assert.Equal(new object[] { "更新命令行:t30", "写入成功" }, results.Rows[59].ItemArray);
-                    main.Close();
                 });
                 Cportinfo port = new Cportinfo();
                 port.OpenPort();
@@ -146,9 +150,7 @@ namespace RenreZa.Tests
             {
                 TestKit.Ui(() =>
                 {
-                    Form1 main = new Form1("admin");
-                    main.Show();
-                    FProject project = open(main);
+                    FProject project = open();
                     TestKit.Find<Button>(project, "button_NewProgram").PerformClick();
                     DataGridView grid = TestKit.Get<DataGridView>(project, "cuGrid2");
                     setStep(project, 0, 1, "1o0");
@@ -161,7 +163,6 @@ namespace RenreZa.Tests
                     Assert.Equal("-240", grid.Rows[1].Cells[3].Value.ToString());
                     setStep(project, 1, 1, "0");
                     Assert.Equal("0", grid.Rows[1].Cells[1].Value.ToString());
-                    main.Close();
                 });
             }
         }
