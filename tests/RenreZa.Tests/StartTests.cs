@@ -20,6 +20,20 @@ namespace RenreZa.Tests
         }
 
         [Fact]
+        public void BrokenSettingsAreShownAndStopTheStart()
+        {
+            TestKit.Workdir();
+            System.IO.File.WriteAllText("inf.xml", "<appSettings><MeterMax value=");
+            using (Answers answers = new Answers())
+            {
+                Splash.Show();
+                Splash.Close();
+                Assert.True(Splash.errors);
+                Assert.True(answers.Has("inf.xml"));
+            }
+        }
+
+        [Fact]
         public void LoginRefusesWrongPasswordAndEmptyNameThenAcceptsAdmin()
         {
             TestKit.Workdir();
