@@ -22,15 +22,9 @@ namespace System.Data.OleDb
 
         public int Fill(DataTable dataTable)
         {
-            OleDbConnection cn = SelectCommand.Connection;
-            bool opened = cn.State != ConnectionState.Open;
-            if (opened)
+            return withOpen(SelectCommand.Connection, () =>
             {
-                cn.Open();
-            }
-            int count = 0;
-            try
-            {
+                int count = 0;
                 using (SqliteCommand command = SelectCommand.Build())
                 using (SqliteDataReader reader = command.ExecuteReader())
                 {
@@ -54,28 +48,15 @@ namespace System.Data.OleDb
                     }
                 }
                 dataTable.AcceptChanges();
-            }
-            finally
-            {
-                if (opened)
-                {
-                    cn.Close();
-                }
-            }
-            return count;
+                return count;
+            });
         }
 
         public int Update(DataTable dataTable)
         {
-            OleDbConnection cn = InsertCommand.Connection;
-            bool opened = cn.State != ConnectionState.Open;
-            if (opened)
+            return withOpen(InsertCommand.Connection, () =>
             {
-                cn.Open();
-            }
-            int count = 0;
-            try
-            {
+                int count = 0;
                 foreach (DataRow row in dataTable.Rows)
                 {
                     if (row.RowState != DataRowState.Added)
@@ -92,6 +73,23 @@ namespace System.Data.OleDb
                     count += InsertCommand.ExecuteNonQuery();
                 }
                 dataTable.AcceptChanges();
+                return count;
+            });
+        }
+
+        /// <summary>
+        /// 连接未打开时打开,做完后再关闭 (与 OleDb 的 DataAdapter 相同)
+        /// </summary>
+        private static int withOpen(OleDbConnection cn, Func<int> work)
+        {
+            bool opened = cn.State != ConnectionState.Open;
+            if (opened)
+            {
+                cn.Open();
+            }
+            try
+            {
+                return work();
             }
             finally
             {
@@ -100,7 +98,6 @@ namespace System.Data.OleDb
                     cn.Close();
                 }
             }
-            return count;
         }
 
         public void Dispose()
