@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Threading;
 using System.Windows.Forms;
 using RenreZa.app;
 
 namespace RenreZa
 {
     /// <summary>
-    /// 启动画面: 在独立的界面线程上显示 Loading 窗体,同时读入系统配置
+    /// 启动画面: 在程序的界面线程上显示 Loading 窗体,同时读入系统配置
     /// </summary>
     static class Splash
     {
@@ -25,17 +24,8 @@ namespace RenreZa
         public static void Show()
         {
             errors = false;
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
-            {
-                m_Form = new login();
-                m_Form.Shown += (s, e) => shown.Set();
-                Application.Run(m_Form);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            shown.WaitOne();
+            m_Form = new login();
+            m_Form.Show();
             loadConfig();
         }
 
@@ -46,7 +36,7 @@ namespace RenreZa
         {
             if (m_Form != null && !m_Form.IsDisposed)
             {
-                m_Form.Invoke((MethodInvoker)m_Form.Close);
+                m_Form.Close();
             }
         }
 
@@ -57,6 +47,7 @@ namespace RenreZa
         {
             m_Form.MessBoxShow = messBox;
             m_Form.StatusInfo = text;
+            Application.DoEvents();
         }
 
         private static void loadConfig()

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using RenreZa.app;
 using Xunit;
@@ -27,6 +28,8 @@ namespace RenreZa.Tests
             using (Answers answers = new Answers())
             {
                 Splash.Show();
+                // 启动画面在调用者的界面线程上, 没有自己的消息循环
+                Assert.False(Application.OpenForms.OfType<login>().Single().InvokeRequired);
                 Splash.Close();
                 Assert.True(Splash.errors);
                 Assert.True(answers.Has("inf.xml"));
