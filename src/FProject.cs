@@ -67,7 +67,7 @@ namespace RenreZa
         /// </summary>
         private int m_EditParentID;
         /// <summary>
-        /// Row index of the loaded program, -1 when none; reset to -1 after save or delete so
+        /// Row index of the loaded program, -1 when none; reset to -1 after new, save or delete so
         /// clicking the same row loads it again.
         /// </summary>
         private int m_SelectRowidx;
@@ -408,8 +408,8 @@ namespace RenreZa
                 return;
             }
             // Clicking the loaded row again does nothing, so unsaved edits in the step grid are
-            // not overwritten by a reload.
-            if (e.RowIndex==m_SelectRowidx)
+            // not overwritten by a reload. Rows are read through the grid's (sortable) view.
+            if (e.RowIndex==m_SelectRowidx && Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]) == m_EditParentID)
             {
                 return;
             }
@@ -421,13 +421,13 @@ namespace RenreZa
             tablemod(true);
             try
             {
-                programData.showData(m_paramTable, Convert.ToInt32(m_paramHead.Rows[e.RowIndex]["id"]), meterid);
-                textBox1.Text = m_paramHead.Rows[e.RowIndex]["remarks"].ToString();
-                textBox2.Text = ((DateTime)m_paramHead.Rows[e.RowIndex]["prodate"]).ToString("yyyy年MM月dd日 HH:mm:ss");
+                programData.showData(m_paramTable, Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]), meterid);
+                textBox1.Text = m_paramHead.DefaultView[e.RowIndex]["remarks"].ToString();
+                textBox2.Text = ((DateTime)m_paramHead.DefaultView[e.RowIndex]["prodate"]).ToString("yyyy年MM月dd日 HH:mm:ss");
                 textBox3.Text = Cinf.meterName;
                 // Selection and parent id are only updated when the load succeeded.
                 m_SelectRowidx = e.RowIndex;
-                m_EditParentID = Convert.ToInt32(m_paramHead.Rows[e.RowIndex]["id"]);
+                m_EditParentID = Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]);
                 // 选定的工程标为最近调用
                 programData.SelectParamTable(m_EditParentID);
                 programData.bdparamList(m_paramHead, meterid);
@@ -495,14 +495,14 @@ namespace RenreZa
         }
         /// <summary>
         /// Raised per command from the worker thread; e.rowindex must fall within the 96 result
-        /// rows.
+        /// rows. The bound result table is changed on the UI thread.
         /// </summary>
         private void programFlash_PostResult(object sender, PostEventArgs e)
         {
-            this.flashinDatatable.Rows[e.rowindex][0] = e.explain;
-            this.flashinDatatable.Rows[e.rowindex][1] = (e.outcome ? "写入成功" : "写入失败");
             this.cuGrid3.Invoke((Action)(() =>
             {
+                this.flashinDatatable.Rows[e.rowindex][0] = e.explain;
+                this.flashinDatatable.Rows[e.rowindex][1] = (e.outcome ? "写入成功" : "写入失败");
                 // Each report advances the bar by one, so reports should not exceed the Maximum
                 // set on load.
                 this.progress.Value += 1;
@@ -574,6 +574,8 @@ namespace RenreZa
             // Fills the step table with a fresh template for this meter type, replacing any loaded
             // program.
             userp.newDataTable(m_paramTable, meterid);
+            // 没有选定的工程: 再点同一行时重新读入
+            m_SelectRowidx = -1;
             this.tablemod(false);
             button_Submit.Enabled = true;
             button_Submit.Text = button1Text[1];

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -90,6 +91,41 @@ namespace RenreZa.Tests
             }
         }
     
+        [Fact]
+        public void PickLoadsTheClickedProgramAfterSortAndNew()
+        {
+            TestKit.Workdir();
+            using (Answers answers = new Answers())
+            {
+                TestKit.Ui(() =>
+                {
+                    FProject project = open();
+                    foreach (string[] p in new[] { new[] { "B", "100" }, new[] { "A", "200" } })
+                    {
+                        TestKit.Find<Button>(project, "button_NewProgram").PerformClick();
+                        TestKit.Find<TextBox>(project, "textBox1").Text = p[0];
+                        setStep(project, 0, 1, p[1]);
+                        TestKit.Find<Button>(project, "button_Submit").PerformClick();
+                    }
+                    DataGridView list = TestKit.Get<DataGridView>(project, "cuGrid1");
+                    DataTable steps = TestKit.Get<DataTable>(project, "m_paramTable");
+                    Func<int, string> pick = row =>
+                    {
+                        TestKit.Call(project, "cuGrid1_CellClick", project, new DataGridViewCellEventArgs(0, row));
+                        return steps.Rows[0]["paramCV"].ToString();
+                    };
+                    Assert.Equal("100", pick(0));
+                    // 按工程说明排序后 A 在第一行
+                    list.Sort(list.Columns["remarks"], ListSortDirection.Ascending);
+                    Assert.Equal("200", pick(0));
+                    Assert.Equal("100", pick(1));
+                    // 新建后再选同一行, 重新读入该工程
+                    TestKit.Find<Button>(project, "button_NewProgram").PerformClick();
+                    Assert.Equal("100", pick(1));
+                });
+            }
+        }
+
         /// <summary>
         /// 新建一个工程并保存, 再选定它
         /// </summary>
@@ -129,11 +165,17 @@ namespace RenreZa.Tests
                 TestKit.Ui(() =>
                 {
                     FProject project = open();
+                    // 写入结果表只在界面线程中改动
+                    int ui = Thread.CurrentThread.ManagedThreadId;
+                    bool offThread = false;
+                    DataGridView grid = TestKit.Get<DataGridView>(project, "cuGrid3");
+                    grid.DataSourceChanged += (s, e) => ((DataTable)grid.DataSource).ColumnChanged += (s2, e2) => offThread |= Thread.CurrentThread.ManagedThreadId != ui;
                     saveAndPick(project, "0", "1", "150", "0", "3", "20", "29", "1", "-50");
                     TestKit.Get<ToolStripMenuItem>(project, "applayToMeterMenuItem").DropDownItems["1"].PerformClick();
                     TestKit.Pump(() => answers.Has("程序段写入仪表完成,按确定返回!"));
                     DataTable results = TestKit.Get<DataTable>(project, "flashinDatatable");
                     Assert.Equal(new object[] { "更新命令行:t30", "写入成功" }, results.Rows[59].ItemArray);
+                    Assert.False(offThread);
                 });
                 Cportinfo port = new Cportinfo();
                 port.OpenPort();
