@@ -304,7 +304,12 @@ namespace RenreZa
 				catch (Exception ex)
 				{
 					// Open or read failures are shown and then swallowed, so the search moves on
-					// to the next baud rate. This includes a port held by another program.
+					// to the next baud rate. This includes a port held by another program. A port
+					// left open by a failed read is closed first.
+					if (seriaPort.IsOpen)
+					{
+						seriaPort.Close();
+					}
 					CMessageBox.ShowMsg(ex.Message, 2);
 				}
 				// Meters are collected across baud rates within a port. The first rate that adds

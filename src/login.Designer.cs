@@ -49,7 +49,7 @@ namespace RenreZa
                     app.CMessageBox.ShowMsg(_StatusInfo, MessBoxShow);
                 }               
             }
-            catch (System.Exception err) { this.StatusShow.Text = err.ToString(); }
+            catch (System.Exception err) { if (!this.InvokeRequired) this.StatusShow.Text = err.ToString(); }
         }
         /// <summary>
         /// 清理所有正在使用的资源。

@@ -197,9 +197,8 @@ namespace RenreZa.app
         public string messageTxt { get; set; }
 
         /// <summary>
-        /// Two messages are equal only when their ids match and the argument's time minus this
-        /// one's is under one minute. A negative difference also passes, so an older argument
-        /// always matches. Equality is therefore not symmetric.
+        /// Two messages are equal only when their ids match and their times lie less than one
+        /// minute apart, whichever is older.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -208,7 +207,7 @@ namespace RenreZa.app
                 CMess mess = obj as CMess;
                 if (mess.id == this.id)
                 {
-                    if ((mess.dateTime - this.dateTime).TotalMinutes < 1.0)
+                    if (Math.Abs((mess.dateTime - this.dateTime).TotalMinutes) < 1.0)
                     {
                         return true;
                     }
