@@ -92,7 +92,7 @@ namespace RenreZa
 			mydata = new Cdata();
 			intipages();
 			intitreeview(MeterAddr_Table);
-			toolprogress = ((Form1)base.ParentForm).parentProgress();
+			toolprogress = ((Form1)ParentForm).parentProgress();
 		}
 
 		private void intitreeview(DataTable DMeterAddr)
@@ -138,7 +138,7 @@ namespace RenreZa
 					Application.DoEvents();
 				}
 			}
-			((Form1)base.ParentForm).Enable_button();
+			((Form1)ParentForm).Enable_button();
 		}
 
 		private void button1_Click(object sender, EventArgs e)
@@ -192,7 +192,7 @@ namespace RenreZa
 			myPort.ReadTimeout = Cinf.readTimeOut;
 			string[] portnames = SerialPort.GetPortNames();
 			Array.Sort(portnames);
-			Invoke((Delegate)(Action)delegate
+			Invoke((Action)delegate
 			{
 				toolprogress.Visible = true;
 				// Progress runs one step per address per baud rate per port: with 3 ports and
@@ -201,27 +201,14 @@ namespace RenreZa
 				toolprogress.Maximum = portnames.Length * 2 * MeterMax;
 				toolprogress.Value = 0;
 			});
-			Action cancelMethod = null;
-			Action method = null;
-			Action method2 = null;
-			string text;
-			string[] array = portnames;
-			foreach (string portname in array)
+			foreach (string portname in portnames)
 			{
-				// Each iteration copies the port name into the shared text variable. The cached
-				// delegates read it when they are invoked, so they show the current port even
-				// though each delegate is built only once.
-				text = portname;
 				if (token.IsCancellationRequested)
 				{
-					if (cancelMethod == null)
+					Invoke((Action)delegate
 					{
-						cancelMethod = delegate
-						{
-							lSearchStep.Text = m_commsg[3];
-						};
-					}
-					Invoke((Delegate)cancelMethod);
+						lSearchStep.Text = m_commsg[3];
+					});
 					if (myPort.IsOpen)
 					{
 						try
@@ -234,32 +221,24 @@ namespace RenreZa
 					}
 					return;
 				}
-				myPort.PortName = text;
-				if (method == null)
+				myPort.PortName = portname;
+				Invoke((Action)delegate
 				{
-					method = delegate
-					{
-						lSearchStep.Text = string.Format(m_commsg[1], portnames.Length, text);
-					};
-				}
-				Invoke((Delegate)method);
+					lSearchStep.Text = string.Format(m_commsg[1], portnames.Length, portname);
+				});
 				if (Search_baudRate(myPort))
 				{
-					if (method2 == null)
+					Invoke((Action)delegate
 					{
-						method2 = delegate
-						{
-							toolprogress.Visible = false;
-							pictureBox1.Image = Resources.loading2;
-							pic_button1.Visible = false;
-							pic_button0.Visible = true;
-							pic_Button2.Visible = true;
-							linkLabel1.Visible = true;
-							lSearchStep.Text = string.Format(m_commsg[4], text);
-							lSearchStep2.Text = string.Format(m_commsg[4], text);
-						};
-					}
-					Invoke((Delegate)method2);
+						toolprogress.Visible = false;
+						pictureBox1.Image = Resources.loading2;
+						pic_button1.Visible = false;
+						pic_button0.Visible = true;
+						pic_Button2.Visible = true;
+						linkLabel1.Visible = true;
+						lSearchStep.Text = string.Format(m_commsg[4], portname);
+						lSearchStep2.Text = string.Format(m_commsg[4], portname);
+					});
 					if (myPort.IsOpen)
 					{
 						try
@@ -273,7 +252,7 @@ namespace RenreZa
 					return;
 				}
 			}
-			Invoke((Delegate)(Action)delegate
+			Invoke((Action)delegate
 			{
 				toolprogress.Visible = false;
 				pictureBox1.Image = Resources.loading2;
@@ -285,8 +264,7 @@ namespace RenreZa
 
 		private bool Search_baudRate(SerialPort seriaPort)
 		{
-			int[] array = baudRates;
-			foreach (int num in array)
+			foreach (int baudRate in baudRates)
 			{
 				// The 10 ms wait doubles as the cancellation check between baud rates, so a cancel
 				// during a slow scan stops before the port is reopened.
@@ -296,7 +274,7 @@ namespace RenreZa
 				}
 				try
 				{
-					seriaPort.BaudRate = num;
+					seriaPort.BaudRate = baudRate;
 					seriaPort.Open();
 					Search_MeterAddr(seriaPort);
 					seriaPort.Close();
@@ -316,7 +294,7 @@ namespace RenreZa
 				// any entry wins, and its rate and port become the configuration candidate.
 				if (m_MeterList.Count > 0)
 				{
-					m_Btl = num;
+					m_Btl = baudRate;
 					m_Portname = seriaPort.PortName;
 					return true;
 				}
@@ -326,15 +304,12 @@ namespace RenreZa
 
 		private void Search_MeterAddr(SerialPort seriaPort)
 		{
-			Action method = null;
-			Action method2 = null;
-			Action method3 = null;
 			int retCHNum = 0;
 			for (int i = 0; i < MeterMax; i++)
 			{
 				if (!token.IsCancellationRequested)
 				{
-					seriaPort.Write(myseia.Request_AIbus(i, 0, 7, 8), 0, 8);
+					seriaPort.Write(myseia.Request_AIbus(i, 0, cmd_param, m_ByteArryLen), 0, m_ByteArryLen);
 					if (Cinf.UsbTime > 0 && token.WaitHandle.WaitOne(Cinf.UsbTime))
 					{
 						break;
@@ -346,7 +321,7 @@ namespace RenreZa
 					// scan of the remaining addresses.
 					if (retCHNum == 0)
 					{
-						seriaPort.Write(myseia.Request_AIbus(i, 0, 7, 8), 0, 8);
+						seriaPort.Write(myseia.Request_AIbus(i, 0, cmd_param, m_ByteArryLen), 0, m_ByteArryLen);
 						if (Cinf.UsbTime > 0 && token.WaitHandle.WaitOne(Cinf.UsbTime))
 						{
 							break;
@@ -360,40 +335,26 @@ namespace RenreZa
 							Addr = i,
 							Channel = retCHNum
 						});
-						if (method == null)
+						// The delegate reads i and retCHNum when it runs. This works only because
+						// Invoke runs synchronously before the loop moves on.
+						Invoke((Action)delegate
 						{
-							// The delegate is built once, but it captures i and retCHNum from the
-							// enclosing scope, so each Invoke shows the current address and
-							// channel count. This works only because Invoke runs synchronously
-							// before the loop moves on.
-							method = delegate
-							{
-								lSearchStep2.Text = $"正使用波特率:{seriaPort.BaudRate},识别仪表地址:{i}";
-								lCom.Text = $"串口名称:{seriaPort.PortName} 波特率:{seriaPort.BaudRate} 停止位:2 ";
-								lMeter.Text += $"找到仪表,地址:{i},通道数:{retCHNum}。\r\n";
-							};
-						}
-						Invoke((Delegate)method);
+							lSearchStep2.Text = $"正使用波特率:{seriaPort.BaudRate},识别仪表地址:{i}";
+							lCom.Text = $"串口名称:{seriaPort.PortName} 波特率:{seriaPort.BaudRate} 停止位:2 ";
+							lMeter.Text += $"找到仪表,地址:{i},通道数:{retCHNum}。\r\n";
+						});
 					}
 					else
 					{
-						if (method2 == null)
+						Invoke((Action)delegate
 						{
-							method2 = delegate
-							{
-								lSearchStep2.Text = $"正使用波特率:{seriaPort.BaudRate},识别仪表地址:{i}";
-							};
-						}
-						Invoke((Delegate)method2);
+							lSearchStep2.Text = $"正使用波特率:{seriaPort.BaudRate},识别仪表地址:{i}";
+						});
 					}
-					if (method3 == null)
+					Invoke((Action)delegate
 					{
-						method3 = delegate
-						{
-							toolprogress.Value++;
-						};
-					}
-					Invoke((Delegate)method3);
+						toolprogress.Value++;
+					});
 					continue;
 				}
 				break;
@@ -402,15 +363,15 @@ namespace RenreZa
 
 		private int SynReceiveData(SerialPort myPort)
 		{
-			byte[] array = new byte[8];
-			int num = 0;
+			byte[] reply = new byte[m_ByteArryLen];
+			int meterType = 0;
 			try
 			{
 				// A reply must be exactly 8 bytes. A timeout on any byte turns the whole reply
 				// into "no meter".
-				for (int i = 0; i < 8; i++)
+				for (int i = 0; i < m_ByteArryLen; i++)
 				{
-					array[i] = Convert.ToByte(myPort.ReadByte());
+					reply[i] = Convert.ToByte(myPort.ReadByte());
 				}
 			}
 			catch
@@ -419,17 +380,17 @@ namespace RenreZa
 			}
 			string[] result;
 			bool[] states;
-			myseia.Response_AIbus(array, out result, out states, m_MeterId);
+			myseia.Response_AIbus(reply, out result, out states, m_MeterId);
 			// A null second field means the reply was not understood, and the address is treated
 			// as empty.
 			if (result[1] == null)
 			{
 				return 0;
 			}
-			int.TryParse(result[1], out num);
+			int.TryParse(result[1], out meterType);
 			// A reply whose second field parses to 1 is reported as a four-channel meter. Any
 			// other value, or text that does not parse, counts as no meter.
-			if (num == 1)
+			if (meterType == 1)
 			{
 				return 4;
 			}
@@ -467,7 +428,7 @@ namespace RenreZa
 			Cxml.ExportToXml(MeterAddr_Table, "MeterList.xml");
 			intitreeview(MeterAddr_Table);
 			CMessageBox.ShowMsg("监控的仪表已选定", 1);
-			((Form1)base.ParentForm).ResetParam(m_MeterId, MeterAddr_Table, m_MeterType);
+			((Form1)ParentForm).ResetParam(m_MeterId, MeterAddr_Table, m_MeterType);
 		}
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -828,14 +789,14 @@ namespace RenreZa
 			pictureBox1.Size = new Size(39, 36);
 			pictureBox1.TabIndex = 0;
 			pictureBox1.TabStop = false;
-			base.AutoScaleDimensions = new SizeF(6f, 12f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(848, 516);
-			base.Controls.Add(splitContainer1);
-			base.Name = "FMeterAuto";
+			AutoScaleDimensions = new SizeF(6f, 12f);
+			AutoScaleMode = AutoScaleMode.Font;
+			ClientSize = new Size(848, 516);
+			Controls.Add(splitContainer1);
+			Name = "FMeterAuto";
 			Text = "自动识别当前连接仪表";
-			base.FormClosing += new FormClosingEventHandler(FMeterAuto_FormClosing);
-			base.Load += new EventHandler(FMeterAuto_Load);
+			FormClosing += new FormClosingEventHandler(FMeterAuto_FormClosing);
+			Load += new EventHandler(FMeterAuto_Load);
 			splitContainer1.Panel1.ResumeLayout(false);
 			splitContainer1.Panel2.ResumeLayout(false);
 			((ISupportInitialize)splitContainer1).EndInit();

@@ -46,7 +46,7 @@ namespace RenreZa
             {
                 WindowsIdentity identity = WindowsIdentity.GetCurrent();
                 WindowsPrincipal principal = new WindowsPrincipal(identity);
-                isAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator) ? true : false;
+                isAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
 
             }
             catch (Exception ex)
