@@ -158,7 +158,7 @@ namespace RenreZa
             for (int i = 0; i < m_paramTable.Rows.Count; i++)
             {
                 //后处理机数据比较特别,需要处理
-                if (meterid == 11)
+                if (meterid == (int)METERID.CJ918P)
                 {
                     // Type 11 values may hold a decimal: "12.5" with a meterPD of 10 becomes 125
                     // after Convert.ToInt32 rounds the product.
@@ -268,7 +268,7 @@ namespace RenreZa
         /// </summary>
         private void tablemod(bool readOnly)
         {
-            if (meterid == 11)
+            if (meterid == (int)METERID.CJ918P)
             {
                 ParamRV.ReadOnly = readOnly;
             }
@@ -314,7 +314,7 @@ namespace RenreZa
             this.cuGrid2.DataSource = this.m_paramTable;
 
             // 60 steps for most types and 96 for type 11, matching the 96 result rows.
-            if (meterid != 11)
+            if (meterid != (int)METERID.CJ918P)
             {
                 this.progress.Maximum = 60;
             }

@@ -75,7 +75,7 @@ namespace RenreZa.app
             // Meter 11 returns three ranges: -200..3000 with a decimal point, 0..9999 without,
             // 0..2000 with. Every other meter keeps the last range but gets two wider ranges
             // without a decimal point.
-            if (meterid == 11)
+            if (meterid == (int)METERID.CJ918P)
             {
                 ProgScope[] parr ={
                     new ProgScope(-200,3000,true),
@@ -110,7 +110,7 @@ namespace RenreZa.app
             dt.Columns.Add("paramT", typeof(string));
             dt.Columns.Add("paramTcmd", typeof(int));
             dt.Columns.Add("paramTV", typeof(string));
-            if (meterid == 11)
+            if (meterid == (int)METERID.CJ918P)
             {
                 dt.Columns.Add("paramR", typeof(string));
                 dt.Columns.Add("paramRcmd", typeof(int));
@@ -123,7 +123,7 @@ namespace RenreZa.app
         {
             dt.Rows.Clear();
             DataRow dr;
-            if (meterid == 11)
+            if (meterid == (int)METERID.CJ918P)
             {
                 // Meter 11 has 32 rows whose commands step by 3, counting down from C to R. Row 0
                 // gets C 31, T 30, R 29, and row 31 gets C 124, T 123, R 122.
@@ -238,13 +238,13 @@ namespace RenreZa.app
         /// </summary>
         bool wirtePv(int addr, ProgTxt cmd, int meterid)
         {
-            int CLen = (meterid == 20) ? 8 : 7;
+            int CLen = (meterid == (int)METERID.CJ808P) ? 8 : 7;
             byte[] b = new byte[CLen];
             try
             {
                 // Meter 20 uses the three-argument Write_AIbus overload and all others the
                 // five-argument one. Both send only the first 7 bytes of the returned frame.
-                if (meterid == 20)
+                if (meterid == (int)METERID.CJ808P)
                     myPort.seriaPort.Write(myseia.Write_AIbus(addr, cmd.Cvalue, cmd.Ccmd), 0, 7);
                 else
                     myPort.seriaPort.Write(myseia.Write_AIbus(addr, 0, cmd.Cvalue, cmd.Ccmd, 7), 0, 7);
@@ -353,7 +353,7 @@ namespace RenreZa.app
                     cmd.Parameters.AddWithValue("@pid", parentID);
 
                     OleDbDataReader dtr = cmd.ExecuteReader();
-                    if (meterid == 11)
+                    if (meterid == (int)METERID.CJ918P)
                     {
                         for (int i = 0; i < 32; i++)
                         {
