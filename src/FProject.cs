@@ -409,7 +409,9 @@ namespace RenreZa
             }
             // Clicking the loaded row again does nothing, so unsaved edits in the step grid are
             // not overwritten by a reload. Rows are read through the grid's (sortable) view.
-            if (e.RowIndex==m_SelectRowidx && Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]) == m_EditParentID)
+            DataRowView row = m_paramHead.DefaultView[e.RowIndex];
+            int id = Convert.ToInt32(row["id"]);
+            if (e.RowIndex==m_SelectRowidx && id == m_EditParentID)
             {
                 return;
             }
@@ -421,13 +423,13 @@ namespace RenreZa
             tablemod(true);
             try
             {
-                programData.showData(m_paramTable, Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]), meterid);
-                textBox1.Text = m_paramHead.DefaultView[e.RowIndex]["remarks"].ToString();
-                textBox2.Text = ((DateTime)m_paramHead.DefaultView[e.RowIndex]["prodate"]).ToString("yyyy年MM月dd日 HH:mm:ss");
+                programData.showData(m_paramTable, id, meterid);
+                textBox1.Text = row["remarks"].ToString();
+                textBox2.Text = ((DateTime)row["prodate"]).ToString("yyyy年MM月dd日 HH:mm:ss");
                 textBox3.Text = Cinf.meterName;
                 // Selection and parent id are only updated when the load succeeded.
                 m_SelectRowidx = e.RowIndex;
-                m_EditParentID = Convert.ToInt32(m_paramHead.DefaultView[e.RowIndex]["id"]);
+                m_EditParentID = id;
                 // 选定的工程标为最近调用
                 programData.SelectParamTable(m_EditParentID);
                 programData.bdparamList(m_paramHead, meterid);
